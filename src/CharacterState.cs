@@ -1,0 +1,13 @@
+/*
+ * Movement states, numbered explicitly so their integer values stay fixed.
+ */
+using UnityEngine;
+
+public enum CharacterState
+{
+	Idle=0,
+	Walking=1,
+	Trotting=2,
+	Running=3,
+	Jumping=4,
+}

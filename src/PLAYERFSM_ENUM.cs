@@ -1,0 +1,6 @@
+/*
+ * Player phases; triggerAccel checks PLAYING and sets CRASHING after a failed landing.
+ */
+using UnityEngine;
+
+public enum PLAYERFSM_ENUM { START_PLAYING, PLAYING, CRASHING, CRASHED, FADEOUT, FADEIN }
