@@ -709,6 +709,16 @@ public partial class MainMenu : MonoBehaviour
 		}
 	}
 
+	public virtual void DoWindowAlert(int windowID)
+	{
+		GUI.Label(new Rect(virtualWidth / 40f, virtualHeight / 20f, virtualWidth * 9f / 20f, virtualHeight / 5f), string.IsNullOrEmpty(download.error) ? download.text : download.error);
+		if (GUI.Button(new Rect(virtualWidth / 8f, virtualHeight * 3f / 10f, virtualWidth / 4f, virtualHeight / 10f), "OK"))
+		{
+			doWindowAlert = false;
+			bGetOut = true;
+		}
+	}
+
 	public virtual void DisplayScore()
 	{
 		Application.OpenURL(displayscore_url);

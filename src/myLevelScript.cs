@@ -35,10 +35,11 @@ public class myLevelScript : MonoBehaviour
     public virtual void ResumeGame() => gameStatus = gameStatusOld;
 
     public virtual void QuitGame() {
+        Application.Quit();
     }
 
     public virtual IEnumerator StartGame() {
-        var   running = FSM_ENUM.RUNNING;
+        var   running = FSM_ENUM.PLAYING;
         gameStatusOld = running;
         FSM_ENUM status = running;
         gameStatus = status;

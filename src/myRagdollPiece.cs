@@ -79,14 +79,13 @@ public class myRagdollPiece : MonoBehaviour
         bLeft = false;
     }
 
-    public virtual void EndReCenterVertical() {
-    }
-
     /// <summary>
     /// ReCenterUp and ReCenterDown each set one vertical flag and clear the other, so exactly one
     /// of them stays true until this call clears both.
     /// </summary>
-    public virtual void EndReCenterHorizontal() => bUp = bDown = false;
+    public virtual void EndReCenterVertical() => bUp = bDown = false;
+
+    public virtual void EndReCenterHorizontal() => bLeft = bRight = false;
 
     public virtual void Main ()
     {

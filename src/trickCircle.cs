@@ -38,6 +38,7 @@ public class trickCircle : MonoBehaviour
 			{
 				Color guiColor = guiTexture.color;
 				guiColor[3] = 1f - ratio;
+				guiTexture.color = guiColor;
 				float size = ratio * ( savMulti / 2.0f );
 				Vector3 scale = transform.localScale;
 				scale.x = size;
@@ -87,6 +88,7 @@ public class trickCircle : MonoBehaviour
 		
 		Color guiColor = guiTexture.color;
 		guiColor[3] = 1f - ratio;
+		guiTexture.color = guiColor;
 	}	
 	
 	public void unCircle()
@@ -106,6 +108,7 @@ public class trickCircle : MonoBehaviour
 		
 		Color guiColor = guiTexture.color;
 		guiColor[3] = 1f;
+		guiTexture.color = guiColor;
 		
 		// savMulti stays 1 until the next circle call sets it.
 		savMulti = 1f;
