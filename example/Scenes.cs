@@ -13,6 +13,7 @@ public static class Scenes
 		PlayerLoop.scenes["MainMenu"] = MainMenuScene;
 		PlayerLoop.scenes["Help"] = () => ScrollScene("Help");
 		PlayerLoop.scenes["Credits"] = () => ScrollScene("Credits");
+		PlayerLoop.scenes["XSPSP"] = GameScene;
 	}
 
 	static GameObject Make(string name, GameObject parent = null, Vector3 at = default)
@@ -109,5 +110,156 @@ public static class Scenes
 		s.ySrc = -5;
 		s.yDst = 5;
 		s.audioMouseClick = Sound("MouseClick", text);
+	}
+
+	static GUITexture Picture(string name, string texture, float x, float y, Rect inset)
+	{
+		var t = Make(name, null, new Vector3(x, y, 0)).AddComponent<GUITexture>();
+		t.texture = Blank(texture);
+		t.pixelInset = inset;
+		return t;
+	}
+
+	static GUITexture TrickButton(string colour)
+	{
+		var button = Picture("GUITrick" + colour, "trick" + colour, 0, 0, new Rect(-32, -32, 64, 64));
+		button.transform.localScale = Vector3.zero;
+		button.gameObject.AddComponent<trickCircle>().txtCircles = Blank("ring" + colour);
+		return button;
+	}
+
+	static GameObject Rider(string name, bool yoko, GameObject player)
+	{
+		var rider = Make(name, player);
+		Paint(rider, 2);
+		var skin = rider.AddComponent<LoadTexture>();
+		skin.bIsYoko = yoko;
+		skin.textures = Skins();
+		var animator = rider.AddComponent<Animator>();
+		for (int n = 1; n <= 3; n++)
+		{
+			animator.AddTransition("staticAnim", "figure" + n, "STATE_SKATER", n, 0);
+			animator.AddTransition("figure" + n, "staticAnim", "bEndTrick", 1, 0.5f);
+		}
+		rider.AddComponent<YokoManageAnimator>();
+		if (yoko)
+			rider.AddComponent<OrientYoko>();
+		var board = Make(yoko ? "skateYoko" : "skateBoy", rider);
+		Paint(board, 2);
+		board.AddComponent<LoadColor>();
+		board.AddComponent<orientSkate>();
+		return rider;
+	}
+
+	static GameObject Body(string name, GameObject parent)
+	{
+		var body = Make(name, parent);
+		body.AddComponent<Rigidbody>();
+		body.AddComponent<Collider>();
+		Paint(body);
+		return body;
+	}
+
+	static GameObject RagdollPrefab(string name, string pelvis, bool yoko)
+	{
+		var root = Make(name);
+		var skin = Body(pelvis, root).AddComponent<LoadTextureRagdoll>();
+		skin.bIsYoko = yoko;
+		skin.textures = Skins();
+		return PlayerLoop.Prefab(root);
+	}
+
+	static GameObject Trigger(string name, float x, float y)
+	{
+		var trigger = Make(name, null, new Vector3(x, y, 0));
+		trigger.AddComponent<Collider>();
+		return trigger;
+	}
+
+	// A halfpipe of three slopes, two triangles each, under the riders.
+	static void Ramp()
+	{
+		var mesh = new Mesh();
+		float[] xs = { -6, -3, 3, 6 }, ys = { 3, 0, 0, 3 };
+		var vertices = new System.Collections.Generic.List<Vector3>();
+		var normals = new System.Collections.Generic.List<Vector3>();
+		for (int i = 0; i < 3; i++)
+		{
+			Vector3 normal = new Vector3(ys[i] - ys[i + 1], xs[i + 1] - xs[i], 0).normalized;
+			foreach (var (x, z) in new[] { (xs[i], -2f), (xs[i + 1], -2f), (xs[i + 1], 2f), (xs[i], 2f) })
+			{
+				vertices.Add(new Vector3(x, x == xs[i] ? ys[i] : ys[i + 1], z));
+				normals.Add(normal);
+			}
+		}
+		mesh.vertices = vertices.ToArray();
+		mesh.normals = normals.ToArray();
+		mesh.triangles = Enumerable.Range(0, 3).SelectMany(q => new[] { 0, 1, 2, 0, 2, 3 }.Select(v => v + 4 * q)).ToArray();
+		Make("Ramp").AddComponent<MeshCollider>().sharedMesh = mesh;
+	}
+
+	static void GameScene()
+	{
+		Ramp();
+		var player = Make("Player", null, new Vector3(0, 1, 0));
+		player.AddComponent<Rigidbody>().mass = 50;
+		player.AddComponent<Collider>();
+		player.AddComponent<changeFriction>();
+		var target = Make("targetYokoCamera", player, new Vector3(0, 1, 0));
+		var o = Make("UIreception", null, new Vector3(0.5f, 0.5f, 0));
+		var reception = o.AddComponent<UIreception>();
+		o.AddComponent<GUITexture>().texture = Blank("reception");
+		o.AddComponent<StartAgain>().guiStyle = Style("StartAgain");
+		reception.playerAnimatedYoko = Rider("playerAnimatedYoko", true, player);
+		reception.playerAnimatedBoy = Rider("playerAnimatedBoy", false, player);
+		reception.GUITrickBlue = TrickButton("Blue");
+		reception.GUITrickYellow = TrickButton("Yellow");
+		reception.GUITrickPink = TrickButton("Pink");
+		reception.playerBoyRagdollPrefab = RagdollPrefab("playerBoyRagdoll", "Bip01 Pelvis", false);
+		reception.playerYokoRagdollPrefab = RagdollPrefab("playerYokoRagdoll", "Bip01_Pelvis", true);
+		reception.skateboardCrashPrefab = PlayerLoop.Prefab(Body("skateboardCrash", null));
+		reception.skateboardCrashPrefab.AddComponent<LoadColorCrashSkate>();
+		reception.guiTextScore = Make("guiTextScore").AddComponent<GUIText>();
+		reception.guiTextTrick = Make("guiTextTrick").AddComponent<GUIText>();
+		reception.audioMouseClick = Sound("MouseClick", null);
+		reception.audioOoooh = Sound("CrowdOoh", null);
+		reception.audioAaaah = Sound("CrowdAah", null);
+		reception.audioAaaah.Play();
+		reception.audioFlash = Sound("FlashSound", null);
+		reception.flash = Make("Flash").AddComponent<Light>();
+		reception.GOBlob = Make("Blob");
+		Paint(reception.GOBlob).material.mainTexture = Blank("blob");
+		reception.triggerRightTop = Trigger("triggerRightTop", 5, 4);
+		reception.triggerLeftTop = Trigger("triggerLeftTop", -5, 4);
+		reception.triggerRightAccel = Trigger("triggerRightAccel", 3, 1);
+		reception.triggerLeftAccel = Trigger("triggerLeftAccel", -3, 1);
+		foreach (var (top, accel) in new[] { (reception.triggerRightTop, reception.triggerRightAccel), (reception.triggerLeftTop, reception.triggerLeftAccel) })
+		{
+			var t = top.AddComponent<triggerTop>();
+			t.triggerAccel = accel;
+			t.GOUIReception = o;
+		}
+		foreach (var (accel, oppositeTop) in new[] { (reception.triggerRightAccel, reception.triggerLeftTop), (reception.triggerLeftAccel, reception.triggerRightTop) })
+		{
+			var a = accel.AddComponent<triggerAccel>();
+			a.triggerOppositeTop = oppositeTop;
+			a.triggerOppositeAccel = accel;
+			a.GOUIReception = o;
+		}
+		Trigger("triggerRightReception", 4, 2).AddComponent<triggerRightReception>();
+		var cube = Trigger("CubeSound", 0, 0);
+		cube.AddComponent<AudioSource>();
+		cube.AddComponent<CubeSound>();
+		var cam = Make("Main Camera", null, new Vector3(0, 3, -10));
+		cam.tag = "MainCamera";
+		cam.AddComponent<Camera>();
+		var follow = cam.AddComponent<MyCamera>();
+		follow.targetYoko = target.transform;
+		follow.GUIPause = Picture("GUIPause", "pause", 0.9f, 0.95f, new Rect(-16, -16, 32, 32));
+		follow.GUIPause.transform.localScale = Vector3.zero;
+		follow.audioMouseClick = reception.audioMouseClick;
+		follow.GOUIReception = o;
+		follow.GOCubeSound = cube;
+		cam.AddComponent<Pause>().guiStyle = Style("Pause");
 	}
 }

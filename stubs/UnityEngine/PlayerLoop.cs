@@ -285,7 +285,9 @@ namespace UnityEngine
 		static string Value(object v) => v switch
 		{
 			null => "null",
-			Object o => o ? o.name : "null",
+			GameObject or Component => (Object)v ? ((Object)v).name : "null",
+			Object o when o.name == null => "{" + Fields(o) + "}",
+			Object o => o.name,
 			string s => s,
 			IDictionary d => "{" + string.Join(", ", d.Keys.Cast<object>().Select(k => k + ": " + Value(d[k]))) + "}",
 			IEnumerable e => "[" + string.Join(", ", e.Cast<object>().Select(Value)) + "]",
@@ -304,10 +306,9 @@ namespace UnityEngine
 			Transform t = o.transform;
 			Print("show " + name + " active " + o.activeInHierarchy + " position " + t.position + " rotation " + t.rotation + " scale " + t.localScale);
 			foreach (var c in o.components.Skip(1))
-			{
-				var fields = c.GetType().GetFields(BindingFlags.Public | BindingFlags.Instance | BindingFlags.Static).Where(f => f.DeclaringType != typeof(Object));
-				Out.WriteLine("  " + c.GetType().Name + " " + string.Join(" ", fields.Select(f => f.Name + "=" + Value(f.GetValue(c)))));
-			}
+				Out.WriteLine("  " + c.GetType().Name + " " + Fields(c));
 		}
+
+		static string Fields(object o) => string.Join(" ", o.GetType().GetFields(BindingFlags.Public | BindingFlags.Instance | BindingFlags.Static).Where(f => f.DeclaringType != typeof(Object)).Select(f => f.Name + "=" + Value(f.GetValue(o))));
 	}
 }
