@@ -14,6 +14,7 @@ public static class Scenes
 		PlayerLoop.scenes["Help"] = () => ScrollScene("Help");
 		PlayerLoop.scenes["Credits"] = () => ScrollScene("Credits");
 		PlayerLoop.scenes["XSPSP"] = GameScene;
+		PlayerLoop.scenes["Ragdoll"] = RagdollScene;
 	}
 
 	static GameObject Make(string name, GameObject parent = null, Vector3 at = default)
@@ -261,5 +262,32 @@ public static class Scenes
 		follow.GOUIReception = o;
 		follow.GOCubeSound = cube;
 		cam.AddComponent<Pause>().guiStyle = Style("Pause");
+	}
+
+	static GameObject Piece(string name, GameObject parent, Vector3 at)
+	{
+		var piece = Make(name, parent, at);
+		piece.AddComponent<Rigidbody>().mass = 0.1f;
+		piece.AddComponent<Collider>();
+		piece.AddComponent<myRagdollPiece>();
+		return piece;
+	}
+
+	static void RagdollScene()
+	{
+		var cam = Make("myCam", null, new Vector3(0, 0, -10));
+		var camera = cam.AddComponent<Camera>();
+		cam.AddComponent<yokoCamScript>();
+		var level = Make("myLevel");
+		level.AddComponent<myLevelScript>().cam = camera;
+		var ragdoll = Make("YokoRagdoll", level);
+		ragdoll.AddComponent<YokoRagdoll>();
+		var pelvis = Piece("Bip01_Pelvis", ragdoll, Vector3.zero);
+		pelvis.AddComponent<yokoScript>();
+		Piece("Bip01_Spine", pelvis, new Vector3(0, 0.5f, 0));
+		Piece("Bip01_L_Thigh", pelvis, new Vector3(-0.2f, -0.5f, 0));
+		Piece("Bip01_R_Thigh", pelvis, new Vector3(0.2f, -0.5f, 0));
+		foreach (var (name, x, y) in new[] { ("limitUp", 0f, 5f), ("limitBottom", 0f, -5f), ("limitLeft", -3f, 0f), ("limitRight", 3f, 0f), ("limitDetectHorizontal", 0f, 2f), ("limitDetectVertical", 2f, 0f) })
+			Trigger(name, x, y);
 	}
 }

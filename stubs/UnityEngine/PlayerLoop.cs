@@ -36,6 +36,7 @@ namespace UnityEngine
 			objects.Clear();
 			coroutines.Clear();
 			removals.Clear();
+			pendingLevel = null;
 			GUI.focus = null;
 			Print("loaded " + name);
 			scenes[name]();
