@@ -238,17 +238,18 @@ namespace UnityEngine
 				Frame();
 				break;
 			case "move":
-				GameObject moved = Named(w[1]);
+				string name = string.Join(" ", w.Skip(1).SkipLast(3));
+				GameObject moved = Named(name);
 				if (moved == null)
-					Print("no object " + w[1]);
+					Print("no object " + name);
 				else
-					moved.transform.position = new Vector3(Number(w[2]), Number(w[3]), Number(w[4]));
+					moved.transform.position = new Vector3(Number(w[^3]), Number(w[^2]), Number(w[^1]));
 				break;
 			case "screen":
 				PrintScreen();
 				break;
 			case "show":
-				Show(w[1]);
+				Show(string.Join(" ", w.Skip(1)));
 				break;
 			default:
 				Print("unknown command " + w[0]);
