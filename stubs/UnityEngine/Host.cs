@@ -110,7 +110,6 @@ namespace UnityEngine
 	public class GUIStyleState
 	{
 		public Color textColor;
-		public Texture2D background;
 	}
 
 	public class GUIStyle

@@ -18,7 +18,6 @@ namespace UnityEngine
 		public static bool operator !=(Object a, Object b) => !(a == b);
 		public override bool Equals(object o) => o is Object other && this == other;
 		public override int GetHashCode() => base.GetHashCode();
-		public override string ToString() => name;
 
 		public static Object Instantiate(Object original, Vector3 position, Quaternion rotation)
 		{
@@ -48,7 +47,6 @@ namespace UnityEngine
 		}
 
 		public Transform transform => (Transform)components[0];
-		public GameObject gameObject => this;
 		public bool activeSelf => activeSelfValue;
 		public bool activeInHierarchy => activeSelfValue && !destroyed && (transform.parent == null || transform.parent.gameObject.activeInHierarchy);
 

@@ -312,7 +312,7 @@ namespace UnityEngine
 	public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
 	public enum ForceMode { Force }
 	public enum Space { World, Self }
-	public enum TextAnchor { UpperLeft, UpperCenter, UpperRight, MiddleLeft }
+	public enum TextAnchor { MiddleLeft }
 	public enum RuntimePlatform { OSXEditor = 0, OSXPlayer = 1, WindowsPlayer = 2, OSXWebPlayer = 3, OSXDashboardPlayer = 4, WindowsWebPlayer = 5, WindowsEditor = 7, IPhonePlayer = 8, Android = 11, LinuxPlayer = 13 }
 
 	static class Format
