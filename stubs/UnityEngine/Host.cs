@@ -74,12 +74,11 @@ namespace UnityEngine
 		}
 	}
 
-	// Fetched at construction, through the proxy that http_proxy names.
+	// Fetched at construction, through the proxy that http_proxy names, so a coroutine that yields it resumes the next frame.
 	public class WWW
 	{
 		public string text = "";
 		public string error;
-		public bool isDone;
 
 		public WWW(string url)
 		{
@@ -100,7 +99,6 @@ namespace UnityEngine
 					error = e.Message;
 				}
 			}
-			isDone = true;
 			PlayerLoop.Print("answer " + (error ?? text).Replace("\n", "\\n"));
 		}
 

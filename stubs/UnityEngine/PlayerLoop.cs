@@ -150,9 +150,7 @@ namespace UnityEngine
 			Broadcast("Update");
 			foreach (var c in coroutines.ToList())
 			{
-				if (c.owner.destroyed || !c.owner.gameObject.activeInHierarchy)
-					coroutines.Remove(c);
-				else if (!(c.routine.Current is WWW www && !www.isDone) && !Advance(c))
+				if (c.owner.destroyed || !c.owner.gameObject.activeInHierarchy || !Advance(c))
 					coroutines.Remove(c);
 			}
 			Broadcast("LateUpdate");
@@ -225,7 +223,7 @@ namespace UnityEngine
 				Frame();
 				break;
 			case "type":
-				Input.typed = line.Substring(line.IndexOf("type") + 5).Replace("\\b", "\b");
+				Input.typed = string.Join(" ", w.Skip(1)).Replace("\\b", "\b");
 				Frame();
 				break;
 			case "enter":
