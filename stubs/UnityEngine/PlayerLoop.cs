@@ -93,12 +93,15 @@ namespace UnityEngine
 			return b.enabled && b.gameObject.activeInHierarchy;
 		}
 
-		static void Broadcast(string message, Func<GameObject, bool> which = null)
+		static void Broadcast(string message, Func<GameObject, bool> which = null, Action before = null)
 		{
 			foreach (var o in objects.ToList().Where(o => which == null || which(o)))
 				foreach (var b in Behaviours(o))
 					if (Ready(b))
+					{
+						before?.Invoke();
 						Send(b, message, null);
+					}
 		}
 
 		internal static Coroutine StartCoroutine(MonoBehaviour owner, IEnumerator routine)
@@ -158,14 +161,11 @@ namespace UnityEngine
 				animator.Advance(Time.deltaTime);
 			Broadcast("OnPostRender", o => o.GetComponent<Camera>() != null);
 			drawn.Clear();
-			foreach (var o in objects.ToList())
-				foreach (var b in Behaviours(o))
-					if (Ready(b))
-					{
-						GUI.matrix = Matrix4x4.identity;
-						GUI.color = new Color(1, 1, 1);
-						Send(b, "OnGUI", null);
-					}
+			Broadcast("OnGUI", null, () =>
+			{
+				GUI.matrix = Matrix4x4.identity;
+				GUI.color = new Color(1, 1, 1);
+			});
 			foreach (var r in removals.ToList())
 				Remove(r);
 			removals.Clear();
