@@ -161,14 +161,12 @@ namespace UnityEngine
 
 	public static class Physics
 	{
-		static IEnumerable<T> Active<T>() where T : Component => PlayerLoop.objects.Where(o => o.activeInHierarchy).SelectMany(o => o.components.OfType<T>());
-
 		// Hits the triangles of mesh colliders, their vertices offset by the object's position.
 		public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hitInfo, float maxDistance)
 		{
 			hitInfo = new RaycastHit { distance = float.MaxValue };
 			Vector3 d = direction.normalized;
-			foreach (var mc in Active<MeshCollider>().Where(m => m.sharedMesh != null))
+			foreach (var mc in PlayerLoop.Active<MeshCollider>().Where(m => m.sharedMesh != null))
 			{
 				Vector3[] v = mc.sharedMesh.vertices;
 				int[] tr = mc.sharedMesh.triangles;
@@ -193,7 +191,7 @@ namespace UnityEngine
 			return hitInfo.collider != null;
 		}
 
-		public static Collider[] OverlapSphere(Vector3 position, float radius) => Active<Collider>().Where(c => (c.transform.position - position).magnitude <= radius).ToArray();
+		public static Collider[] OverlapSphere(Vector3 position, float radius) => PlayerLoop.Active<Collider>().Where(c => (c.transform.position - position).magnitude <= radius).ToArray();
 	}
 
 	// Looks along +z with a 60° vertical field of view.

@@ -80,7 +80,7 @@ namespace UnityEngine
 		{
 			if (!activeInHierarchy)
 				return;
-			foreach (var b in components.OfType<MonoBehaviour>().ToList())
+			foreach (var b in PlayerLoop.Behaviours(this))
 				PlayerLoop.Send(b, methodName, null);
 			foreach (var child in transform.children.ToList())
 				child.gameObject.BroadcastMessage(methodName);

@@ -68,7 +68,7 @@ namespace UnityEngine
 			}
 		}
 
-		static IEnumerable<MonoBehaviour> Behaviours(GameObject o) => o.components.OfType<MonoBehaviour>().ToList();
+		internal static IEnumerable<MonoBehaviour> Behaviours(GameObject o) => o.components.OfType<MonoBehaviour>().ToList();
 
 		static void Awake(GameObject o)
 		{
@@ -125,7 +125,7 @@ namespace UnityEngine
 			}
 		}
 
-		static IEnumerable<T> Active<T>() where T : Component => objects.Where(o => o.activeInHierarchy).SelectMany(o => o.components.OfType<T>()).ToList();
+		internal static IEnumerable<T> Active<T>() where T : Component => objects.Where(o => o.activeInHierarchy).SelectMany(o => o.components.OfType<T>()).ToList();
 
 		public static void Frame()
 		{
