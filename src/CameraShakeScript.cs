@@ -21,6 +21,10 @@ public class CameraShakeScript : MonoBehaviour {
 			                                    originRotation.z + Random.Range(-shake_intensity,shake_intensity)*.2f,
 			                                    originRotation.w + Random.Range(-shake_intensity,shake_intensity)*.2f);
 			shake_intensity -= Time.deltaTime * 100 * shake_decay;
+			if (shake_intensity <= 0){
+				transform.position = originPosition;
+				transform.rotation = originRotation;
+			}
 		}
 		else{
 			shake_intensity=0;

@@ -245,7 +245,7 @@ public partial class MainMenu : MonoBehaviour
 	public virtual void Update()
 	{
 		audioMusic.volume = 0.33333334f - ((Fade)GOQuadBlack.GetComponent(typeof(Fade))).percentBlack / 3f;
-		if (Input.GetKey(KeyCode.Escape))
+		if (Input.GetKeyDown(KeyCode.Escape))
 		{
 			launchNewLevel("Quit");
 		}
@@ -692,6 +692,7 @@ public partial class MainMenu : MonoBehaviour
 			addscore_url = RuntimeServices.op_Addition(addscore_url, "&HowToCompare=0");
 			download = new WWW(addscore_url);
 			waitForDoWindowAlert = true;
+			textureUIHighScoreUploadactive = false;
 			textureUIHighScoreUploadbRotateUpload = true;
 			yield return download;
 			textureUIHighScoreUploadbRotateUpload = false;

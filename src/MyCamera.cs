@@ -29,19 +29,19 @@ public class MyCamera : UnityEngine.MonoBehaviour
 		UnityEngine.Time.timeScale = 1f;
 		((UnityEngine.Behaviour)((Pause)this.GetComponent(typeof(Pause)))).enabled = false;
 		this.GUIPause.active = true;
-		float x = this.GUIPause.pixelInset.width * (UnityEngine.Screen.width / 320);
+		float x = this.GUIPause.pixelInset.width * (UnityEngine.Screen.width / 320f);
 		UnityEngine.Rect tempRect__ = this.GUIPause.pixelInset;
 		System.Single tempVector3 = tempRect__.width = x;
 		this.GUIPause.pixelInset = tempRect__;
-		float y = this.GUIPause.pixelInset.height * (UnityEngine.Screen.height / 480);
+		float y = this.GUIPause.pixelInset.height * (UnityEngine.Screen.height / 480f);
 		UnityEngine.Rect tempRect___ = this.GUIPause.pixelInset;
 		System.Single tempVector3_ = tempRect___.height = y;
 		this.GUIPause.pixelInset = tempRect___;
-		float z = this.GUIPause.pixelInset.x * (UnityEngine.Screen.width / 320);
+		float z = this.GUIPause.pixelInset.x * (UnityEngine.Screen.width / 320f);
 		UnityEngine.Rect tempRect___2 = this.GUIPause.pixelInset;
 		System.Single tempVector3_2 = tempRect___2.x = z;
 		this.GUIPause.pixelInset = tempRect___2;
-		float bp = this.GUIPause.pixelInset.y * (UnityEngine.Screen.height / 480);
+		float bp = this.GUIPause.pixelInset.y * (UnityEngine.Screen.height / 480f);
 		UnityEngine.Rect tempRect___3 = this.GUIPause.pixelInset;
 		System.Single tempVector3_3 = tempRect___3.y = bp;
 		this.GUIPause.pixelInset = tempRect___3;
@@ -50,7 +50,7 @@ public class MyCamera : UnityEngine.MonoBehaviour
 	public virtual void OnPostRender()
 	{
 		UnityEngine.Touch touch_;
-		if (UnityEngine.Input.GetKey(UnityEngine.KeyCode.Escape))
+		if (UnityEngine.Input.GetKeyDown(UnityEngine.KeyCode.Escape))
 		{
 			this.PauseGame();
 		}

@@ -37,6 +37,7 @@ public class GameTests
 		Assert.True(ui.bTricksPlaying);
 		string first = Play.Run("screen");
 		Assert.Single(System.Text.RegularExpressions.Regex.Matches(first, "\"trick"));
+		Assert.Contains(", 108, 128) alpha", first);
 		string second = Play.Run("wait 45", "screen");
 		Assert.Single(System.Text.RegularExpressions.Regex.Matches(second, "\"trick"));
 		Assert.NotEqual(first.Substring(first.IndexOf("GUITrick"), 30), second.Substring(second.IndexOf("GUITrick"), 30));
@@ -129,7 +130,7 @@ public class GameTests
 	{
 		var ui = Play.ToTricks();
 		float crowd = ui.audioAaaah.volume;
-		Play.Run("enter CubeSound Player", "wait 5", "key Escape");
+		Play.Run("enter CubeSound Player", "wait 5", "key Escape", "key Escape");
 		Assert.Equal(0f, Time.timeScale);
 		Assert.Equal((0f, 0f, 0f), (ui.audioAaaah.volume, ui.audioFlash.volume, Play.Get<AudioSource>("CubeSound").volume));
 		Vector3 at = Play.Object("Player").transform.position;
@@ -140,6 +141,8 @@ public class GameTests
 		Assert.Equal(1f, Time.timeScale);
 		Assert.False(Play.Get<Pause>("Main Camera").enabled);
 		Assert.True(Play.Get<AudioSource>("CubeSound").volume > 0);
+		Assert.Equal((1f, 1f), (ui.audioOoooh.volume, ui.audioFlash.volume));
+		Assert.Equal((-27f, 54f), (Play.Get<GUITexture>("GUIPause").pixelInset.x, Play.Get<GUITexture>("GUIPause").pixelInset.width));
 		Play.Run("touch 486 48", "touch 486 48 Ended");
 		Assert.Equal(0f, Time.timeScale);
 		Assert.Contains("loaded MainMenu", Play.Run("wait 1", "click 250 432"));

@@ -136,5 +136,7 @@ public class MenuTests
 		Assert.Contains("quit", Play.Run("wait 15"));
 		Assert.True(PlayerLoop.quit);
 		Assert.Equal(1f, Play.Get<GUITexture>("QuadBlack").color.a);
+		Play.Start("MainMenu");
+		Assert.Contains("quit", Play.Run(System.Linq.Enumerable.ToArray(System.Linq.Enumerable.Repeat("key Escape", 62))));
 	}
 }

@@ -24,13 +24,14 @@ namespace UnityEngine
 	public static class Input
 	{
 		internal static bool clicked;
-		internal static KeyCode? key;
+		internal static KeyCode? key, lastKey;
 		internal static Touch[] touchList = new Touch[0];
 		internal static string typed;
 		internal static Vector3 mouse;
 
 		public static bool GetKey(KeyCode code) => key == code;
 		public static bool GetKey(string name) => key?.ToString().ToLowerInvariant() == name;
+		public static bool GetKeyDown(KeyCode code) => key == code && lastKey != code;
 		public static bool GetButtonDown(string buttonName) => clicked;
 		public static bool GetMouseButtonUp(int button) => clicked;
 		public static Vector3 mousePosition => mouse;

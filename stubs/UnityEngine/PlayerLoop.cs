@@ -169,6 +169,7 @@ namespace UnityEngine
 			foreach (var r in removals.ToList())
 				Remove(r);
 			removals.Clear();
+			Input.lastKey = Input.key;
 			if (pendingLevel != null)
 			{
 				string level = pendingLevel;
