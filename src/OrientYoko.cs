@@ -23,16 +23,15 @@ public class OrientYoko : UnityEngine.MonoBehaviour
 	public virtual void Update()
 	{
 		UnityEngine.MeshCollider meshCollider = null;
-		float ba = this.savLocalRotX + this.faceNormalZ;
-		UnityEngine.Quaternion tempVector3 = this.transform.localRotation;
-		System.Single tempVector3_ = tempVector3.z = ba;
-		this.transform.localRotation = tempVector3;
+		UnityEngine.Quaternion localRot = this.transform.localRotation;
+		localRot.z = this.savLocalRotX + this.faceNormalZ;
+		this.transform.localRotation = localRot;
 		if (UnityEngine.Physics.Raycast(this.transform.position, UnityEngine.Vector3.down, out this.Hit, 2.0f))
 		{
 			this.nbhit++;
 			meshCollider = this.Hit.collider as UnityEngine.MeshCollider;
 		}
-		if ((!(meshCollider as UnityEngine.Object) || !(meshCollider.sharedMesh as UnityEngine.Object)))
+		if (!meshCollider || !meshCollider.sharedMesh)
 		{
 			return;
 		}
@@ -43,7 +42,7 @@ public class OrientYoko : UnityEngine.MonoBehaviour
 		UnityEngine.Vector3 fn0 = normals[triangles[this.Hit.triangleIndex * 3 + 0]];
 		UnityEngine.Vector3 fn1 = normals[triangles[this.Hit.triangleIndex * 3 + 1]];
 		UnityEngine.Vector3 fn2 = normals[triangles[this.Hit.triangleIndex * 3 + 2]];
-		UnityEngine.Vector3 avgN = ((fn0 + fn1) + fn2) / 3;
+		UnityEngine.Vector3 avgN = (fn0 + fn1 + fn2) / 3;
 		avgN.Normalize();
 		avgN *= -0.6f;
 		this.faceNormalZ = -avgN.x;
