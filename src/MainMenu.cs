@@ -1,4 +1,4 @@
-using System.Collections; using Boo.Lang.Runtime; using UnityEngine; using UnityScript.Lang;
+using System.Collections; using UnityEngine;
 
 [System.Serializable]
 public partial class MainMenu : MonoBehaviour
@@ -168,7 +168,7 @@ public partial class MainMenu : MonoBehaviour
 				numTexturePlayer = 9;
 				PlayerPrefs.SetInt("XSPSPNUMTEXTUREPLAYER_NAME", numTexturePlayer);
 			}
-			if (Extensions.get_length((System.Array)textures) > numTexturePlayer)
+			if (textures.Length > numTexturePlayer)
 			{
 				GOPlayerYoko.GetComponent<Renderer>().material.mainTexture = textures[numTexturePlayer];
 			}
@@ -181,7 +181,7 @@ public partial class MainMenu : MonoBehaviour
 			{
 				numColorSkate = 9;
 			}
-			if (Extensions.get_length((System.Array)colors) > numColorSkate)
+			if (colors.Length > numColorSkate)
 			{
 				GOSkateColorYoko.GetComponent<Renderer>().material.color = colors[numColorSkate];
 			}
@@ -202,7 +202,7 @@ public partial class MainMenu : MonoBehaviour
 				numTexturePlayer = 14;
 				PlayerPrefs.SetInt("XSPSPNUMTEXTUREPLAYER_NAME", numTexturePlayer);
 			}
-			if (Extensions.get_length((System.Array)textures) > numTexturePlayer)
+			if (textures.Length > numTexturePlayer)
 			{
 				GOPlayerBoy.GetComponent<Renderer>().material.mainTexture = textures[numTexturePlayer];
 			}
@@ -215,7 +215,7 @@ public partial class MainMenu : MonoBehaviour
 			{
 				numColorSkate = 9;
 			}
-			if (Extensions.get_length((System.Array)colors) > numColorSkate)
+			if (colors.Length > numColorSkate)
 			{
 				GOSkateColorBoy.GetComponent<Renderer>().material.color = colors[numColorSkate];
 			}
@@ -388,13 +388,13 @@ public partial class MainMenu : MonoBehaviour
 		guiStyle.fontSize = 48;
 		guiStyle.alignment = TextAnchor.MiddleLeft;
 		GUI.skin.label = guiStyle;
-		GUI.Label(new Rect(virtualWidth * 2.15f / 5f, virtualHeight * 28f / 32f, virtualHeight * 2f / 3f, virtualHeight * 1f / 16f), RuntimeServices.op_Addition("Score ", (object)score));
+		GUI.Label(new Rect(virtualWidth * 2.15f / 5f, virtualHeight * 28f / 32f, virtualHeight * 2f / 3f, virtualHeight * 1f / 16f), "Score " + score);
 		if (bestScore != 0)
 		{
 			guiStyle.normal.textColor = new Color(0.19215687f, 0.3019608f, 0.4745098f, 1f - ((Fade)GOQuadBlack.GetComponent(typeof(Fade))).percentBlack);
 			guiStyle.fontSize = 48;
 			GUI.skin.label = guiStyle;
-			GUI.Label(new Rect(virtualWidth * 2.15f / 5f, virtualHeight * 26.5f / 32f, virtualHeight * 2f / 3f, virtualHeight * 1f / 16f), RuntimeServices.op_Addition("Best score ", (object)bestScore));
+			GUI.Label(new Rect(virtualWidth * 2.15f / 5f, virtualHeight * 26.5f / 32f, virtualHeight * 2f / 3f, virtualHeight * 1f / 16f), "Best score " + bestScore);
 		}
 		if (goTextureactive)
 		{
@@ -496,7 +496,7 @@ public partial class MainMenu : MonoBehaviour
 				numColorSkate--;
 				if (numColorSkate < 0)
 				{
-					numColorSkate = Extensions.get_length((System.Array)colors) - 1;
+					numColorSkate = colors.Length - 1;
 				}
 				GOSkateColorYoko.GetComponent<Renderer>().material.color = colors[numColorSkate];
 				GOSkateColorBoy.GetComponent<Renderer>().material.color = colors[numColorSkate];
@@ -518,7 +518,7 @@ public partial class MainMenu : MonoBehaviour
 			{
 				audioMouseClick.Play();
 				numColorSkate++;
-				if (numColorSkate >= Extensions.get_length((System.Array)colors))
+				if (numColorSkate >= colors.Length)
 				{
 					numColorSkate = 0;
 				}
@@ -651,45 +651,43 @@ public partial class MainMenu : MonoBehaviour
 		if (refOnLastScore > 0)
 		{
 			addscore_url = "http://scores.example/AS.php?GameName=XSP";
-			addscore_url = RuntimeServices.op_Addition(addscore_url, "&Ver=1");
-			addscore_url = RuntimeServices.op_Addition(addscore_url, "&Level=0");
-			addscore_url = RuntimeServices.op_Addition(addscore_url, RuntimeServices.op_Addition("&MyScore=", (object)refOnLastScore));
+			addscore_url += "&Ver=1";
+			addscore_url += "&Level=0";
+			addscore_url += "&MyScore=" + refOnLastScore;
 			int scoreChecksum = 0;
 			for (int i = 0; i < refOnUserName.Length; i++)
 			{
-				char c = refOnUserName[i];
-				int code = (int)c;
-				scoreChecksum += code + i;
+				scoreChecksum += refOnUserName[i] + i;
 			}
 			scoreChecksum *= refOnLastScore;
-			addscore_url = RuntimeServices.op_Addition(addscore_url, RuntimeServices.op_Addition("&MyScoreEncrypted=", scoreChecksum.ToString()));
-			addscore_url = RuntimeServices.op_Addition(addscore_url, RuntimeServices.op_Addition("&UserName=", WWW.EscapeURL(refOnUserName)));
+			addscore_url += "&MyScoreEncrypted=" + scoreChecksum;
+			addscore_url += "&UserName=" + WWW.EscapeURL(refOnUserName);
 			if (Application.platform == RuntimePlatform.Android)
 			{
-				addscore_url = RuntimeServices.op_Addition(addscore_url, "&OS=5");
+				addscore_url += "&OS=5";
 			}
 			else if (Application.platform == RuntimePlatform.IPhonePlayer)
 			{
-				addscore_url = RuntimeServices.op_Addition(addscore_url, "&OS=4");
+				addscore_url += "&OS=4";
 			}
 			else if (Application.platform == RuntimePlatform.LinuxPlayer)
 			{
-				addscore_url = RuntimeServices.op_Addition(addscore_url, "&OS=3");
+				addscore_url += "&OS=3";
 			}
 			else if (Application.platform == RuntimePlatform.OSXDashboardPlayer || Application.platform == RuntimePlatform.OSXEditor || Application.platform == RuntimePlatform.OSXPlayer || Application.platform == RuntimePlatform.OSXWebPlayer)
 			{
-				addscore_url = RuntimeServices.op_Addition(addscore_url, "&OS=2");
+				addscore_url += "&OS=2";
 			}
 			else if (Application.platform == RuntimePlatform.WindowsPlayer || Application.platform == RuntimePlatform.WindowsWebPlayer || Application.platform == RuntimePlatform.WindowsEditor)
 			{
-				addscore_url = RuntimeServices.op_Addition(addscore_url, "&OS=1");
+				addscore_url += "&OS=1";
 			}
 			else
 			{
-				addscore_url = RuntimeServices.op_Addition(addscore_url, "&OS=0");
+				addscore_url += "&OS=0";
 			}
-			addscore_url = RuntimeServices.op_Addition(addscore_url, "&Country=RE");
-			addscore_url = RuntimeServices.op_Addition(addscore_url, "&HowToCompare=0");
+			addscore_url += "&Country=RE";
+			addscore_url += "&HowToCompare=0";
 			download = new WWW(addscore_url);
 			waitForDoWindowAlert = true;
 			textureUIHighScoreUploadactive = false;
