@@ -333,45 +333,37 @@ public partial class MainMenu : MonoBehaviour
 		Color color = GUI.color;
 		color.a = alpha;
 		GUI.color = color;
-		float winnerAlpha = GUI.color.a;
 		Color winnerColor = buttonStyleWinner.normal.textColor;
-		winnerColor.a = winnerAlpha;
+		winnerColor.a = GUI.color.a;
 		buttonStyleWinner.normal.textColor = winnerColor;
 		if (textureWinneractive)
 		{
 			Rect position = new Rect(virtualWidth * 5f / 20f, virtualHeight * 1.5f / 20f, 10f * (2f * virtualHeight / 20f), 10f * (virtualHeight / 20f));
-			GUIStyle buttonStyle = buttonStyleWinner;
-			GUI.Button(position, string.Empty, buttonStyle);
+			GUI.Button(position, string.Empty, buttonStyleWinner);
 		}
-		float winnerFirstAlpha = GUI.color.a;
 		Color winnerFirstColor = buttonStyleWinnerFirst.normal.textColor;
-		winnerFirstColor.a = winnerFirstAlpha;
+		winnerFirstColor.a = GUI.color.a;
 		buttonStyleWinnerFirst.normal.textColor = winnerFirstColor;
 		if (textureWinnerFirstactive)
 		{
 			Rect position = new Rect(virtualWidth * 5f / 20f, virtualHeight * 1.5f / 20f, 10f * (2f * virtualHeight / 20f), 10f * (virtualHeight / 20f));
-			GUIStyle buttonStyle = buttonStyleWinnerFirst;
-			GUI.Button(position, string.Empty, buttonStyle);
+			GUI.Button(position, string.Empty, buttonStyleWinnerFirst);
 		}
-		float winnerSecondAlpha = GUI.color.a;
 		Color winnerSecondColor = buttonStyleWinnerSecond.normal.textColor;
-		winnerSecondColor.a = winnerSecondAlpha;
+		winnerSecondColor.a = GUI.color.a;
 		buttonStyleWinnerSecond.normal.textColor = winnerSecondColor;
 		if (textureWinnerSecondactive)
 		{
 			Rect position = new Rect(virtualWidth * 5f / 20f, virtualHeight * 1.5f / 20f, 10f * (2f * virtualHeight / 20f), 10f * (virtualHeight / 20f));
-			GUIStyle buttonStyle = buttonStyleWinnerSecond;
-			GUI.Button(position, string.Empty, buttonStyle);
+			GUI.Button(position, string.Empty, buttonStyleWinnerSecond);
 		}
-		float winnerThirdAlpha = GUI.color.a;
 		Color winnerThirdColor = buttonStyleWinnerThird.normal.textColor;
-		winnerThirdColor.a = winnerThirdAlpha;
+		winnerThirdColor.a = GUI.color.a;
 		buttonStyleWinnerThird.normal.textColor = winnerThirdColor;
 		if (textureWinnerThirdactive)
 		{
 			Rect position = new Rect(virtualWidth * 5f / 20f, virtualHeight * 1.5f / 20f, 10f * (2f * virtualHeight / 20f), 10f * (virtualHeight / 20f));
-			GUIStyle buttonStyle = buttonStyleWinnerThird;
-			GUI.Button(position, string.Empty, buttonStyle);
+			GUI.Button(position, string.Empty, buttonStyleWinnerThird);
 		}
 		guiStyle.normal.textColor = new Color(0.19215687f, 0.3019608f, 0.4745098f, 1f - ((Fade)GOQuadBlack.GetComponent(typeof(Fade))).percentBlack);
 		guiStyle.fontSize = 48;
@@ -399,8 +391,7 @@ public partial class MainMenu : MonoBehaviour
 		if (goTextureactive)
 		{
 			Rect position = new Rect(virtualWidth * 8f / 20f, 8 * (virtualHeight / 20), 4f * (virtualWidth / 20f), 4f * (virtualWidth / 20f));
-			GUIStyle buttonStyle = buttonStylePlay;
-			if (GUI.Button(position, string.Empty, buttonStyle))
+			if (GUI.Button(position, string.Empty, buttonStylePlay))
 			{
 				audioMouseClick.Play();
 				launchNewLevel("XSPSP");
@@ -409,14 +400,12 @@ public partial class MainMenu : MonoBehaviour
 		else
 		{
 			Rect position = new Rect(virtualWidth * 8f / 20f, 8 * (virtualHeight / 20), 4f * (virtualWidth / 20f), 4f * (virtualWidth / 20f));
-			GUIStyle buttonStyle = buttonStylePlay;
-			GUI.Button(position, string.Empty, buttonStyle);
+			GUI.Button(position, string.Empty, buttonStylePlay);
 		}
 		if (textureUIHighScoreDisplayactive)
 		{
 			Rect position = new Rect(15.5f * virtualWidth / 20f, 15 * (virtualHeight / 20), 4f * (virtualWidth / 20f), 2f * (virtualHeight / 20f));
-			GUIStyle buttonStyle = buttonStyleDisplay;
-			if (GUI.Button(position, string.Empty, buttonStyle))
+			if (GUI.Button(position, string.Empty, buttonStyleDisplay))
 			{
 				audioMouseClick.Play();
 				DisplayScore();
@@ -425,8 +414,7 @@ public partial class MainMenu : MonoBehaviour
 		else
 		{
 			Rect position = new Rect(15.5f * virtualWidth / 20f, 15 * (virtualHeight / 20), 4f * (virtualWidth / 20f), 2f * (virtualHeight / 20f));
-			GUIStyle buttonStyle = buttonStyleDisplay;
-			GUI.Button(position, string.Empty, buttonStyle);
+			GUI.Button(position, string.Empty, buttonStyleDisplay);
 		}
 		float uploadWidth = 4f * (virtualWidth / 20f);
 		float uploadHeight = 2f * (virtualHeight / 20f);
@@ -440,8 +428,7 @@ public partial class MainMenu : MonoBehaviour
 		if (textureUIHighScoreUploadactive)
 		{
 			Rect position = new Rect(15.5f * virtualWidth / 20f + (uploadWidth - scaledWidth) / 2f, 17.5f * (virtualHeight / 20) + (uploadHeight - scaledHeight) / 2f, scaledWidth, scaledHeight);
-			GUIStyle buttonStyle = buttonStyleUpload;
-			if (GUI.Button(position, string.Empty, buttonStyle))
+			if (GUI.Button(position, string.Empty, buttonStyleUpload))
 			{
 				ratio = 1f;
 				dir = -1f;
@@ -452,14 +439,12 @@ public partial class MainMenu : MonoBehaviour
 		else
 		{
 			Rect position = new Rect(15.5f * virtualWidth / 20f + (uploadWidth - scaledWidth) / 2f, 17.5f * (virtualHeight / 20) + (uploadHeight - scaledHeight) / 2f, scaledWidth, scaledHeight);
-			GUIStyle buttonStyle = buttonStyleUpload;
-			GUI.Button(position, string.Empty, buttonStyle);
+			GUI.Button(position, string.Empty, buttonStyleUpload);
 		}
 		if (helpTextureactive)
 		{
 			Rect position = new Rect(1f * virtualWidth / 20f, 15 * (virtualHeight / 20), 4f * (virtualWidth / 20f), 2f * (virtualHeight / 20f));
-			GUIStyle buttonStyle = buttonStyleHelp;
-			if (GUI.Button(position, string.Empty, buttonStyle))
+			if (GUI.Button(position, string.Empty, buttonStyleHelp))
 			{
 				audioMouseClick.Play();
 				launchNewLevel("Help");
@@ -468,14 +453,12 @@ public partial class MainMenu : MonoBehaviour
 		else
 		{
 			Rect position = new Rect(1f * virtualWidth / 20f, 15 * (virtualHeight / 20), 4f * (virtualWidth / 20f), 2f * (virtualHeight / 20f));
-			GUIStyle buttonStyle = buttonStyleHelp;
-			GUI.Button(position, string.Empty, buttonStyle);
+			GUI.Button(position, string.Empty, buttonStyleHelp);
 		}
 		if (creditsTextureactive)
 		{
 			Rect position = new Rect(1f * virtualWidth / 20f, 17.5f * (virtualHeight / 20), 4f * (virtualWidth / 20f), 2f * (virtualHeight / 20f));
-			GUIStyle buttonStyle = buttonStyleCredits;
-			if (GUI.Button(position, string.Empty, buttonStyle))
+			if (GUI.Button(position, string.Empty, buttonStyleCredits))
 			{
 				audioMouseClick.Play();
 				launchNewLevel("Credits");
@@ -484,14 +467,12 @@ public partial class MainMenu : MonoBehaviour
 		else
 		{
 			Rect position = new Rect(1f * virtualWidth / 20f, 17.5f * (virtualHeight / 20), 4f * (virtualWidth / 20f), 2f * (virtualHeight / 20f));
-			GUIStyle buttonStyle = buttonStyleCredits;
-			GUI.Button(position, string.Empty, buttonStyle);
+			GUI.Button(position, string.Empty, buttonStyleCredits);
 		}
 		if (prevClrTextureactive)
 		{
 			Rect position = new Rect(2f * virtualWidth / 20f, 12 * (virtualHeight / 20), 2f * (virtualWidth / 20f), 1f * (virtualWidth / 20f));
-			GUIStyle buttonStyle = buttonStylePrevClr;
-			if (GUI.Button(position, string.Empty, buttonStyle))
+			if (GUI.Button(position, string.Empty, buttonStylePrevClr))
 			{
 				numColorSkate--;
 				if (numColorSkate < 0)
@@ -507,14 +488,12 @@ public partial class MainMenu : MonoBehaviour
 		else
 		{
 			Rect position = new Rect(2f * virtualWidth / 20f, 12 * (virtualHeight / 20), 2f * (virtualWidth / 20f), 1f * (virtualWidth / 20f));
-			GUIStyle buttonStyle = buttonStylePrevClr;
-			GUI.Button(position, string.Empty, buttonStyle);
+			GUI.Button(position, string.Empty, buttonStylePrevClr);
 		}
 		if (nextClrTextureactive)
 		{
 			Rect position = new Rect(17f * virtualWidth / 20f, 12 * (virtualHeight / 20), 2f * (virtualWidth / 20f), 1f * (virtualWidth / 20f));
-			GUIStyle buttonStyle = buttonStyleNextClr;
-			if (GUI.Button(position, string.Empty, buttonStyle))
+			if (GUI.Button(position, string.Empty, buttonStyleNextClr))
 			{
 				audioMouseClick.Play();
 				numColorSkate++;
@@ -530,14 +509,12 @@ public partial class MainMenu : MonoBehaviour
 		else
 		{
 			Rect position = new Rect(17f * virtualWidth / 20f, 12 * (virtualHeight / 20), 2f * (virtualWidth / 20f), 1f * (virtualWidth / 20f));
-			GUIStyle buttonStyle = buttonStyleNextClr;
-			GUI.Button(position, string.Empty, buttonStyle);
+			GUI.Button(position, string.Empty, buttonStyleNextClr);
 		}
 		if (prevChrTextureactive)
 		{
 			Rect position = new Rect(2f * virtualWidth / 20f, 8 * (virtualHeight / 20), 2f * (virtualWidth / 20f), 1f * (virtualWidth / 20f));
-			GUIStyle buttonStyle = buttonStylePrevChr;
-			if (GUI.Button(position, string.Empty, buttonStyle))
+			if (GUI.Button(position, string.Empty, buttonStylePrevChr))
 			{
 				audioMouseClick.Play();
 				numTexturePlayer--;
@@ -581,14 +558,12 @@ public partial class MainMenu : MonoBehaviour
 		else
 		{
 			Rect position = new Rect(2f * virtualWidth / 20f, 8 * (virtualHeight / 20), 2f * (virtualWidth / 20f), 1f * (virtualWidth / 20f));
-			GUIStyle buttonStyle = buttonStylePrevChr;
-			GUI.Button(position, string.Empty, buttonStyle);
+			GUI.Button(position, string.Empty, buttonStylePrevChr);
 		}
 		if (nextChrTextureactive)
 		{
 			Rect position = new Rect(17f * virtualWidth / 20f, 8 * (virtualHeight / 20), 2f * (virtualWidth / 20f), 1f * (virtualWidth / 20f));
-			GUIStyle buttonStyle = buttonStyleNextChr;
-			if (GUI.Button(position, string.Empty, buttonStyle))
+			if (GUI.Button(position, string.Empty, buttonStyleNextChr))
 			{
 				audioMouseClick.Play();
 				numTexturePlayer++;
@@ -632,12 +607,10 @@ public partial class MainMenu : MonoBehaviour
 		else
 		{
 			Rect position = new Rect(17f * virtualWidth / 20f, 8 * (virtualHeight / 20), 2f * (virtualWidth / 20f), 1f * (virtualWidth / 20f));
-			GUIStyle buttonStyle = buttonStyleNextChr;
-			GUI.Button(position, string.Empty, buttonStyle);
+			GUI.Button(position, string.Empty, buttonStyleNextChr);
 		}
 		Rect titlePosition = new Rect(virtualWidth / 6.5f - 12f * (virtualWidth / 20f) / 2f, 1 * (virtualHeight / 20), 20f * (virtualWidth / 20f), 6f * (virtualHeight / 20f));
-		GUIStyle titleStyle = buttonStyleTitle;
-		GUI.Button(titlePosition, string.Empty, titleStyle);
+		GUI.Button(titlePosition, string.Empty, buttonStyleTitle);
 	}
 
 	public virtual IEnumerator UploadScore()
