@@ -1,13 +1,6 @@
 using System;
 using UnityEngine;
-
 using System.Collections;
-
-
-
-
-
-
 
 [Serializable]
 public class UIreception : MonoBehaviour {
@@ -277,7 +270,7 @@ public class UIreception : MonoBehaviour {
 			this.gameObject.SetActive(false);
 			this.btrickit = false;
 			this.btrickitallowed = true;
-			this.player.rigidbody.velocity = new Vector3(0, 0, 0);
+			this.player.rigidbody.velocity = Vector3.zero;
 			this.player.transform.position = this.savePos;
 			this.player.transform.rotation = this.saveRot;
 
@@ -295,7 +288,7 @@ public class UIreception : MonoBehaviour {
 			this.triggerRightAccel.SetActive(true);
 			this.triggerLeftTop.SetActive(false);
 			this.triggerLeftAccel.SetActive(false);
-			((MyCamera)(Camera.main.GetComponent(typeof(MyCamera)))).targetYoko = this.playerVisualSceneNode.transform;
+			((MyCamera)(Camera.main.GetComponent(typeof(MyCamera)))).targetYoko = this.playerVisualSceneNode;
 			this.GUITrickBlue.enabled = false;
 			this.GUITrickYellow.enabled = false;
 			this.GUITrickPink.enabled = false;
@@ -394,7 +387,7 @@ public class UIreception : MonoBehaviour {
 				this.ragdollVisualSceneNode = GameObject.Find("Bip01_Pelvis").transform;
 			else
 				this.ragdollVisualSceneNode = GameObject.Find("Bip01 Pelvis").transform;
-			((MyCamera)(Camera.main.GetComponent(typeof(MyCamera)))).targetYoko = this.ragdollVisualSceneNode.transform;
+			((MyCamera)(Camera.main.GetComponent(typeof(MyCamera)))).targetYoko = this.ragdollVisualSceneNode;
 			this.audioOoooh.Play();
 			this.GOBlob.SetActive(false);
 			this.audioAaaahVolumeDir = -10F;
@@ -403,21 +396,21 @@ public class UIreception : MonoBehaviour {
 
 			// physic the crash
 			Collider[] hitColliders = Physics.OverlapSphere(this.playerRagdoll.transform.position, 3);
-			Vector3 ex = this.playerRagdoll.transform.position;
+			Vector3 explosionCenter = this.playerRagdoll.transform.position;
 			if(this.triggerRightAccel.activeInHierarchy)
-				ex.x += 1;
+				explosionCenter.x += 1;
 			else
-				ex.x -= 1;
-			Vector2 rdm2 = UnityEngine.Random.insideUnitCircle * 1;
-			ex.y += rdm2.y;
-			ex.z += rdm2.x;
-			for(int eh = 0 ; eh < hitColliders.Length ; eh++) {
-				if(!(hitColliders[eh])) {
+				explosionCenter.x -= 1;
+			Vector2 randomOffset = UnityEngine.Random.insideUnitCircle;
+			explosionCenter.y += randomOffset.y;
+			explosionCenter.z += randomOffset.x;
+			for(int i = 0 ; i < hitColliders.Length ; i++) {
+				if(!(hitColliders[i])) {
 					continue;
 				}
-				if(hitColliders[eh].rigidbody) hitColliders[eh].rigidbody.AddExplosionForce(500, ex, 3);
+				if(hitColliders[i].rigidbody) hitColliders[i].rigidbody.AddExplosionForce(500, explosionCenter, 3);
 			}
-			this.skateboardCrash.rigidbody.AddExplosionForce(100, ex, 3);
+			this.skateboardCrash.rigidbody.AddExplosionForce(100, explosionCenter, 3);
 		}
 		else if(UIreception.playerStatus == PLAYERFSM_ENUM.CRASHED) {
 			// time of crash

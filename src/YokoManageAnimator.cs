@@ -14,8 +14,8 @@ public class YokoManageAnimator : MonoBehaviour
 {
     // Private memberdata
     private Animator myAnimator;
-    public  int zeInteger;
-    public  bool zeBool;
+    public  int stateSkater;
+    public  bool bEndTrick;
     /// <summary>
     /// Holds the waiting trick number, or -1 when there is none; newTrick overwrites it, so only
     /// the latest request before the next idle frame is played.
@@ -42,8 +42,8 @@ public class YokoManageAnimator : MonoBehaviour
         {
             // The switch below tests these copies, so a parameter set later in this frame is only
             // seen on the next frame.
-            zeInteger = myAnimator.GetInteger("STATE_SKATER");
-            zeBool = myAnimator.GetBool("bEndTrick");
+            stateSkater = myAnimator.GetInteger("STATE_SKATER");
+            bEndTrick = myAnimator.GetBool("bEndTrick");
             var stateInfo = myAnimator.GetCurrentAnimatorStateInfo(0);
 
             // Manage state info: staticAnim
@@ -56,7 +56,7 @@ public class YokoManageAnimator : MonoBehaviour
                 // staticAnim for a figure state, where bEndTrick becomes true; back here, case 2
                 // clears bEndTrick and sets 0; the next idle frame then takes any newly queued
                 // trick.
-                switch (zeInteger)
+                switch (stateSkater)
                 {
                     // Idle
 		            case 0:
@@ -70,7 +70,7 @@ public class YokoManageAnimator : MonoBehaviour
 
                     //     fall
                     case 1:
-                        if (zeBool == true)
+                        if (bEndTrick == true)
                         {
                             myAnimator.SetBool ("bEndTrick", false);
                             myAnimator.SetInteger ("STATE_SKATER", 0);
@@ -80,7 +80,7 @@ public class YokoManageAnimator : MonoBehaviour
 
                     // barspin
                     case 2:
-                        if (zeBool == true)
+                        if (bEndTrick == true)
                         {
                             myAnimator.SetBool ("bEndTrick", false);
                             myAnimator.SetInteger ("STATE_SKATER", 0);
@@ -90,7 +90,7 @@ public class YokoManageAnimator : MonoBehaviour
 
                     // toroco
                     case 3:
-                        if (zeBool == true)
+                        if (bEndTrick == true)
                         {
                             myAnimator.SetBool ("bEndTrick", false);
                             myAnimator.SetInteger ("STATE_SKATER", 0);
@@ -107,21 +107,21 @@ public class YokoManageAnimator : MonoBehaviour
             else if (stateInfo.IsName("Base Layer.figure1"))
             {
                 UIreception.bReceptionOK = false;
-                if (zeBool == false)
+                if (bEndTrick == false)
                     myAnimator.SetBool ("bEndTrick", true);
             }
             // figure2
             else if (stateInfo.IsName("Base Layer.figure2"))
             {
                 UIreception.bReceptionOK = false;
-                if (zeBool == false)
+                if (bEndTrick == false)
                     myAnimator.SetBool ("bEndTrick", true);
             }
             // figure3
             else if (stateInfo.IsName("Base Layer.figure3"))
             {
                 UIreception.bReceptionOK = false;
-                if (zeBool == false)
+                if (bEndTrick == false)
                     myAnimator.SetBool ("bEndTrick", true);
             }
         }

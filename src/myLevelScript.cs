@@ -22,7 +22,7 @@ public class myLevelScript : MonoBehaviour
 
     public myLevelScript ()
     {
-        whereToGo = new Vector3(0, 0, 0);
+        whereToGo = Vector3.zero;
     }
 
     public virtual void PauseGame() {
@@ -39,10 +39,8 @@ public class myLevelScript : MonoBehaviour
     }
 
     public virtual IEnumerator StartGame() {
-        var   running = FSM_ENUM.PLAYING;
-        gameStatusOld = running;
-        FSM_ENUM status = running;
-        gameStatus = status;
+        gameStatusOld = FSM_ENUM.PLAYING;
+        gameStatus = FSM_ENUM.PLAYING;
         // StartFresh and StartAnew are broadcast to this object and its children only after a
         // one-frame wait.
         yield return null;

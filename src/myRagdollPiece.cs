@@ -41,12 +41,12 @@ public class myRagdollPiece : MonoBehaviour
             // vector is scaled by 50 * fixedDeltaTime, for example 1 with a 0.02 step, and z is
             // zeroed after scaling.
             Vector3 direction = transform.position - ((myLevelScript)objectLevel.GetComponent(typeof(myLevelScript))).whereToGo;
-            Vector2 blabla;
-            blabla.x = direction.x;
-            blabla.y = direction.y;
-            blabla.Normalize();
-            direction.x = blabla.x;
-            direction.y = blabla.y;
+            Vector2 directionXY;
+            directionXY.x = direction.x;
+            directionXY.y = direction.y;
+            directionXY.Normalize();
+            direction.x = directionXY.x;
+            direction.y = directionXY.y;
             direction *= 50 * Time.fixedDeltaTime;
             direction.z = 0;
             // The same vector is applied both as torque and as force.

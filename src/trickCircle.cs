@@ -42,22 +42,15 @@ public class trickCircle : MonoBehaviour
 				float size = ratio * ( savMulti / 2.0f );
 				Vector3 scale = transform.localScale;
 				scale.x = size;
-				transform.localScale = scale;
-				size = ratio * ( savMulti / 2.0f );
-				scale = transform.localScale;
 				scale.y = size;
 				transform.localScale = scale;
 			}
 		}
 		else
 		{
-			float size = 0;
 			Vector3 scale = transform.localScale;
-			scale.x = size;
-			transform.localScale = scale;
-			size = 0;
-			scale = transform.localScale;
-			scale.y = size;
+			scale.x = 0;
+			scale.y = 0;
 			transform.localScale = scale;
 
 			Color guiColor = guiTexture.color;
@@ -77,13 +70,9 @@ public class trickCircle : MonoBehaviour
 		ratio = 0;
 		
 		guiTexture.texture = txtCircles;
-		float size = 0;
 		Vector3 scale = transform.localScale;
-		scale.x = size;
-		transform.localScale = scale;
-		size = 0;
-		scale = transform.localScale;
-		scale.y = size;
+		scale.x = 0;
+		scale.y = 0;
 		transform.localScale = scale;
 		
 		Color guiColor = guiTexture.color;
@@ -93,13 +82,9 @@ public class trickCircle : MonoBehaviour
 	
 	public void unCircle()
 	{
-		float size = 0;
 		Vector3 scale = transform.localScale;
-		scale.x = size;
-		transform.localScale = scale;
-		size = 0;
-		scale = transform.localScale;
-		scale.y = size;
+		scale.x = 0;
+		scale.y = 0;
 		transform.localScale = scale;
 	
 		guiTexture.texture = txtSAV;
