@@ -695,8 +695,4 @@ public partial class MainMenu : MonoBehaviour
 	{
 		Application.OpenURL(displayscore_url);
 	}
-
-	public virtual void Main()
-	{
-	}
 }

@@ -23,10 +23,6 @@ public class YokoManageAnimator : MonoBehaviour
     public int nextTrick;
     public GameObject GOUIReception;
 
-    public YokoManageAnimator ()
-    {
-    }
-
     public virtual void Start ()
     {
         myAnimator = (Animator)gameObject.GetComponent(typeof(Animator));
@@ -128,8 +124,4 @@ public class YokoManageAnimator : MonoBehaviour
     }
 
     public virtual void newTrick(int numtrick) => nextTrick = numtrick;
-
-    public virtual void Main ()
-    {
-    }
 }

@@ -70,8 +70,4 @@ public class YokoRagdoll : MonoBehaviour
             oldY = yokoRagDollPelvis.transform.position.y;
         }
     }
-
-    public virtual void Main ()
-    {
-    }
 }

@@ -19,8 +19,4 @@ public class changeFriction : MonoBehaviour
         else
             collider.material.dynamicFriction = 0.15f;
     }
-
-    public virtual void Main ()
-    {
-    }
 }

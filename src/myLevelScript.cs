@@ -75,8 +75,4 @@ public class myLevelScript : MonoBehaviour
     {
         StartCoroutine_Auto(StartGame());
     }
-
-    public virtual void Main ()
-    {
-    }
 }

@@ -86,8 +86,4 @@ public class myRagdollPiece : MonoBehaviour
     public virtual void EndReCenterVertical() => bUp = bDown = false;
 
     public virtual void EndReCenterHorizontal() => bLeft = bRight = false;
-
-    public virtual void Main ()
-    {
-    }
 }

@@ -62,8 +62,4 @@ public class orientSkate : MonoBehaviour
 			faceNormalZ = -e.x;
 		}
 	}
-
-    public virtual void Main ()
-    {
-    }
 }

@@ -70,8 +70,4 @@ public class scroll : MonoBehaviour
             Application.LoadLevel("MainMenu");
         }
     }
-
-    public virtual void Main ()
-    {
-    }
 }
